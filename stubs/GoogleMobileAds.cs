@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
-	public enum Gender { Unknown, Male, Female }
+	public enum Gender { Male }
 
 	public class AdFailedToLoadEventArgs : EventArgs
 	{
