@@ -56,11 +56,12 @@ public static class Program
 	static List<MonoBehaviour> Scripts() => GameObject.scene.Where(o => o)
 		.SelectMany(o => o.components).OfType<MonoBehaviour>().Where(b => b).ToList();
 
-	// Awake, then Start, as Unity does; a script that Awake destroyed doesn't start.
+	// Awake, then Start, as Unity does; a script that Awake destroyed doesn't start, one that Start added does.
 	public static void Begin(List<MonoBehaviour> scripts)
 	{
 		scripts.ForEach(script => Call(script, "Awake"));
 		scripts.Where(script => script).ToList().ForEach(script => Call(script, "Start"));
+		Scripts().Except(scripts).ToList().ForEach(script => Call(script, "Start"));
 	}
 
 	static void Call(MonoBehaviour script, string method) =>

@@ -20,13 +20,21 @@ public class AdMobInt : MonoBehaviour {
 	
 	}
 	
+	// The ad object goes with the helper.
+	void OnDestroy () {
+		if (interstitial != null)
+			interstitial.Destroy();
+	}
+	
 	/// <summary>
-	/// Each call builds a new ad object and starts a fresh load. Handlers attached to the previous
-	/// object stay on it.
+	/// Each call releases the previous ad object with its handlers, builds a new one and starts a
+	/// fresh load.
 	/// </summary>
 	public void RequestInterstitial() {
 		string adUnitId = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
 		
+		if (interstitial != null)
+			interstitial.Destroy();
 		interstitial = new InterstitialAd(adUnitId);
 		// Called when an ad request has successfully loaded.
 		interstitial.AdLoaded += HandleInterstitialLoaded;

@@ -15,7 +15,7 @@ public class GuiMenu : MonoBehaviour
 	public Button level;
 	public Button rate;
 	public Canvas rateUs;
-	private AdMobInt adInt = new AdMobInt();
+	private AdMobInt adInt;
 	
 	
     void Start ()
@@ -24,6 +24,7 @@ public class GuiMenu : MonoBehaviour
 				// Ad providers are initialised and cached at start so an ad can already be loaded
 				// when a button asks for one.
 				WPresage.Initialize();
+		adInt = gameObject.AddComponent<AdMobInt>();
 		adInt.RequestInterstitial(); 
 				Chartboost.cacheInterstitial(CBLocation.Default); 
 		Chartboost.cacheMoreApps(CBLocation.Default); 

@@ -7,13 +7,14 @@ public class LevelSelectScript : MonoBehaviour {
 	
 	private int worldIndex;
 	private int levelIndex;
-	private AdMobInt adInt = new AdMobInt();
+	private AdMobInt adInt;
 	
 	
 	
 	// Use this for initialization
 	void Start () {
 		CheckLockedLevels();
+		adInt = gameObject.AddComponent<AdMobInt>();
 		adInt.RequestInterstitial(); 
 		Chartboost.cacheInterstitial(CBLocation.Default); 
 		Chartboost.cacheMoreApps(CBLocation.Default);

@@ -61,6 +61,12 @@ namespace GoogleMobileAds.Api
 
 		public bool IsLoaded() => loaded;
 
+		public void Destroy()
+		{
+			Debug.Log("AdMob destroyed " + adUnitId);
+			loaded = false;
+		}
+
 		public void Show()
 		{
 			loaded = false;

@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -13,12 +14,15 @@ namespace UnityEngine
 		// False when null or destroyed, as in Unity.
 		public static implicit operator bool(Object o) => o != null && !o.destroyed;
 
+		// A GameObject's scripts get OnDestroy.
 		public static void Destroy(Object o)
 		{
 			o.destroyed = true;
 			if (o is GameObject gameObject)
-				foreach (Component component in gameObject.components)
+				foreach (Component component in gameObject.components.Where(c => c)) {
 					component.destroyed = true;
+					component.GetType().GetMethod("OnDestroy", BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null);
+				}
 		}
 	}
 

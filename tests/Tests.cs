@@ -50,8 +50,8 @@ public class Tests
 	public void RateWindowAndMoreAppsShowUnityAdsThenChartboostAndOpenTheirPages()
 	{
 		string[] lines = Run("rateWindow", "moreApps", "moreApps");
-		// Past the start's three lines, without the screens.
-		string[] shown = lines.Skip(3).Where(line => !line.StartsWith("[")).ToArray();
+		// Past the start's six lines, without the screens.
+		string[] shown = lines.Skip(6).Where(line => !line.StartsWith("[")).ToArray();
 		Assert.Equal("Unity Ads video shown", shown[0]);
 		Assert.StartsWith("Opening URL https://play.google.com/store/apps/details?id=", shown[1]);
 		Assert.Equal("Chartboost interstitial shown", shown[2]);
