@@ -6,9 +6,6 @@ using System;
 public class AdMobInt : MonoBehaviour {
 	public InterstitialAd interstitial;
 
-    public AdMobInt ()
-    {
-    }
 	// Use this for initialization
 	void Start () {
 		RequestInterstitial();
