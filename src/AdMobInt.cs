@@ -43,8 +43,7 @@ public class AdMobInt : MonoBehaviour {
 		interstitial.AdClosing += HandleInterstitialClosing;
 		interstitial.AdClosed += HandleInterstitialClosed;
 		interstitial.AdLeftApplication += HandleInterstitialLeftApplication;
-		AdRequest request;
-		request = createAdRequest();
+		AdRequest request = createAdRequest();
 		// Load the interstitial with the request.
 		interstitial.LoadAd(request);
 	}

@@ -45,9 +45,7 @@ public class GuiMenu : MonoBehaviour
 	}
 	public void PlayGame ()
 	{
-		            WHandlerImpl tmp = new WHandlerImpl ();  
-		 
-				 WPresage.AdToServe("interstitial", tmp); 
+				 WPresage.AdToServe("interstitial", new WHandlerImpl ()); 
 	
 		Application.LoadLevel ("LevelScreen");
 	}
